@@ -55,9 +55,8 @@ namespace Arıza_Takip_Otomasyonu
                 IPAddress[] localIP = allIP.AddressList;
            
 
-                // Takes the third entry of the host's address list. With fewer than three
-                // addresses this throws, the catch below swallows it, and no mail is sent.
-                string ipAddress = (localIP[2].ToString());
+                // Takes the host's first IPv4 address.
+                string ipAddress = (Array.Find(localIP, ip => ip.AddressFamily == System.Net.Sockets.AddressFamily.InterNetwork).ToString());
                 DateTime date = DateTime.Now;
 
                 e_mail_gonder("iletisim@firma.example ", konu, "Sisteme " + ipAddress + " numaralı ip adresinden " + date + " tarihinde giriş yapıldı...");
