@@ -1,5 +1,4 @@
 // Stand-in for Microsoft's Jet OLE DB provider: the OleDb classes that veritabani calls, run on SQLite (Mono.Data.Sqlite).
-using System.Data;
 using System.IO;
 using Mono.Data.Sqlite;
 
