@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using System.Threading;
 
 namespace Arıza_Takip_Otomasyonu
 {
@@ -27,7 +26,6 @@ namespace Arıza_Takip_Otomasyonu
             Console.WriteLine(m.IlkHarfleriBuyut("arıza kaydı açıldı"));
             m.e_mail_gonder("teknik@firma.example", "Arıza kaydı", "Yazıcı kağıt sıkıştırıyor.");
             m.GetIp("Giriş");
-            Thread.Sleep(5000);
         }
     }
 }

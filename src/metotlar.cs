@@ -30,16 +30,15 @@ namespace Arıza_Takip_Otomasyonu
             bool gonder = true;
             try
             {
-                // SendAsync returns once sending has started, so true means the mail was handed
-                // off, not delivered. Failures that happen later in the background reach no catch
-                // here.
-                Smtp.SendAsync(Mesaj, Mesaj);//MailMessage Yi Kabul Ediyor. İlkinde Mail Göndermek İçin Gerekli Bilgiler Ve İkincisinde Bir Nesne Gerekli. Biz Aynı Nesneyi Kullandık.
+                Smtp.Send(Mesaj);
             }
             catch (SmtpException ex)
             {
                 gonder = false;
                 MessageBox.Show("E-Mail gönderilemedi. Hata Bilgisi: " + ex.Message, "Mail Gönderme Hatasi");
             }
+            Smtp.Dispose();
+            Mesaj.Dispose();
 
 
             return(gonder);

@@ -26,15 +26,22 @@ namespace Arıza_Takip_Otomasyonu
             if (baglanti.State == System.Data.ConnectionState.Closed)
             {
                 baglanti.Open();
-                OleDbCommand cmd = new OleDbCommand(sSorgu, baglanti);
-                OleDbDataReader reader = cmd.ExecuteReader();
-                // The reader is closed without reading any rows, so true only signals that the
-                // query ran.
-                reader.Close();
-                cmd.Dispose();
-                baglanti.Close();
+                try
+                {
+                    OleDbCommand cmd = new OleDbCommand(sSorgu, baglanti);
+                    OleDbDataReader reader = cmd.ExecuteReader();
+                    // The reader is closed without reading any rows, so true only signals that the
+                    // query ran.
+                    reader.Close();
+                    cmd.Dispose();
+                    baglanti.Close();
 
-                return true;
+                    return true;
+                }
+                finally
+                {
+                    baglanti.Close();
+                }
             }
             else
                 return false;
@@ -46,11 +53,18 @@ namespace Arıza_Takip_Otomasyonu
             {
                 baglanti.Open();
 
-                OleDbCommand cmd = new OleDbCommand(sSorgu, baglanti);
-                string key = cmd.ExecuteScalar().ToString();
-                cmd.Dispose();
-                baglanti.Close();
-                return key;
+                try
+                {
+                    OleDbCommand cmd = new OleDbCommand(sSorgu, baglanti);
+                    string key = cmd.ExecuteScalar()?.ToString();
+                    cmd.Dispose();
+                    baglanti.Close();
+                    return key;
+                }
+                finally
+                {
+                    baglanti.Close();
+                }
             }
             else
                 return null;
@@ -60,12 +74,19 @@ namespace Arıza_Takip_Otomasyonu
             if (baglanti.State == System.Data.ConnectionState.Closed)
             {
                 baglanti.Open();
-                OleDbDataAdapter adptr = new OleDbDataAdapter(sSorgu, baglanti);
-                adptr.SelectCommand.ExecuteNonQuery();
-                DataTable tbl = new DataTable();
-                adptr.Fill(tbl);
-                baglanti.Close();
-                return tbl;
+                try
+                {
+                    OleDbDataAdapter adptr = new OleDbDataAdapter(sSorgu, baglanti);
+                    adptr.SelectCommand.ExecuteNonQuery();
+                    DataTable tbl = new DataTable();
+                    adptr.Fill(tbl);
+                    baglanti.Close();
+                    return tbl;
+                }
+                finally
+                {
+                    baglanti.Close();
+                }
             }
             else
                 return null;
@@ -75,12 +96,19 @@ namespace Arıza_Takip_Otomasyonu
             if (baglanti.State == System.Data.ConnectionState.Closed)
             {
                 baglanti.Open();
-                OleDbCommand cmd = new OleDbCommand(sorgu, baglanti);
-                cmd.CommandType = CommandType.Text;
-                int deg = cmd.ExecuteNonQuery();
-                cmd.Dispose();
-                baglanti.Close();
-                return deg;
+                try
+                {
+                    OleDbCommand cmd = new OleDbCommand(sorgu, baglanti);
+                    cmd.CommandType = CommandType.Text;
+                    int deg = cmd.ExecuteNonQuery();
+                    cmd.Dispose();
+                    baglanti.Close();
+                    return deg;
+                }
+                finally
+                {
+                    baglanti.Close();
+                }
             }
             else
                 return 0;

@@ -62,15 +62,14 @@ namespace Arıza_Takip_Otomasyonu
         }
 
         [Fact]
-        public void AcikKalanBaglantidaSorgularCalismaz()
+        public void HataliSorgudanSonraBaglantiKapanir()
         {
             Assert.ThrowsAny<System.Exception>(() => vt.InsertveUpdateSorgusuCalistir("INSERT INTO yok VALUES (1)"));
-
-            Assert.Equal(0, vt.InsertveUpdateSorgusuCalistir("INSERT INTO ariza VALUES (3, 'fare')"));
-            Assert.Null(vt.ExecuteScalarSorgusuCalistir("SELECT COUNT(*) FROM ariza"));
-            Assert.Null(vt.SelectSorgusuCalistir("SELECT * FROM ariza"));
-            Assert.False(vt.DataReaderSorgusuCalistir("SELECT * FROM ariza"));
-            Assert.Equal("2", new veritabani().ExecuteScalarSorgusuCalistir("SELECT COUNT(*) FROM ariza"));
+            Assert.ThrowsAny<System.Exception>(() => vt.SelectSorgusuCalistir("SELECT * FROM yok"));
+            Assert.ThrowsAny<System.Exception>(() => vt.DataReaderSorgusuCalistir("SELECT * FROM yok"));
+            Assert.ThrowsAny<System.Exception>(() => vt.ExecuteScalarSorgusuCalistir("SELECT * FROM yok"));
+            Assert.Null(vt.ExecuteScalarSorgusuCalistir("SELECT no FROM ariza WHERE no = 9"));
+            Assert.Equal("2", vt.ExecuteScalarSorgusuCalistir("SELECT COUNT(*) FROM ariza"));
         }
     }
 }
