@@ -37,16 +37,15 @@ namespace Arıza_Takip_Otomasyonu
 
         static string[] Posta(string alici)
         {
-            for (int i = 0; i < 300; i++, Thread.Sleep(100))
-                foreach (string dosya in Directory.GetFiles(Path.Combine(Environment.GetEnvironmentVariable("POSTA"), "new")))
-                {
-                    string ileti = File.ReadAllText(dosya);
-                    if (!ileti.Contains("\nTo: " + alici + "\n"))
-                        continue;
-                    string konu = Regex.Match(ileti, @"^Subject: =\?utf-8\?Q\?(.*)\?=$", RegexOptions.Multiline).Groups[1].Value;
-                    string govde = ileti.Substring(ileti.IndexOf("\n\n") + 2);
-                    return new[] { Uri.UnescapeDataString(konu.Replace('=', '%')), Encoding.UTF8.GetString(Convert.FromBase64String(govde)) };
-                }
+            foreach (string dosya in Directory.GetFiles(Path.Combine(Environment.GetEnvironmentVariable("POSTA"), "new")))
+            {
+                string ileti = File.ReadAllText(dosya);
+                if (!ileti.Contains("\nTo: " + alici + "\n"))
+                    continue;
+                string konu = Regex.Match(ileti, @"^Subject: =\?utf-8\?Q\?(.*)\?=$", RegexOptions.Multiline).Groups[1].Value;
+                string govde = ileti.Substring(ileti.IndexOf("\n\n") + 2);
+                return new[] { Uri.UnescapeDataString(konu.Replace('=', '%')), Encoding.UTF8.GetString(Convert.FromBase64String(govde)) };
+            }
             return null;
         }
     }
