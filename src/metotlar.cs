@@ -48,8 +48,7 @@ namespace Arıza_Takip_Otomasyonu
         {
             try
             {
-                String hostname = "";
-                hostname = Dns.GetHostName();
+                String hostname = Dns.GetHostName();
                 IPHostEntry allIP = Dns.GetHostEntry(hostname);
                 IPAddress[] localIP = allIP.AddressList;
            
